@@ -1,0 +1,107 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+
+namespace HTMLminify
+{
+    public partial class HTMLminifyForm : KryptonForm
+    {
+        private void UpdateControlStates( object sender , EventArgs e )
+        {
+            int rowCount ;
+            int selectedTab = this . tabNavigator . SelectedIndex ;
+            if ( selectedTab == 0 )
+            {
+                this . pieGraph . LoadingAnimationAbort ( ) ;
+                this . secondaryActionButton . VisibleButton = true ;
+                rowCount = this . fileGrid . RowCount ;
+                // An empty grid returns before the buttons are enabled, leaving them as they were.
+                if ( rowCount <= 0 )
+                {
+                    this . SetStatusText ( "No HTML files found." ) ;
+                    this . ShowMessage ( "No HTML files found." ) ;
+                    this . resultPanel . Visible = true ;
+                    return ;
+                }
+                this . secondaryActionButton . Enabled = true ;
+                this . primaryActionButton . Enabled = true ;
+                // One row takes the singular wording, e.g. "1 file minified."
+                if ( rowCount == 1 )
+                {
+                    this . SetStatusText ( "Minify complete in " + rowCount + " file." ) ;
+                    this . ShowMessage ( rowCount + " file minified." ) ;
+                }
+                else
+                {
+                    this . SetStatusText ( "Minify complete in " + rowCount + " files." ) ;
+                    this . ShowMessage ( rowCount + " files minified." ) ;
+                }
+                return ;
+            }
+            this . pieGraph . PieForeColor = Color . FromArgb ( 102 , 102 , 102 ) ;
+            this . pieGraph . LoadingAnimationStart ( ) ;
+            this . secondaryActionButton . VisibleButton = false ;
+            this . secondaryActionButton . Enabled = false ;
+            this . primaryActionButton . Enabled = false ;
+            this . ShowMessage ( "Minifying index file." ) ;
+            this . SetStatusText ( "Minifying files.." ) ;
+        }
+        private void ClearPlaceholderText( object sender , EventArgs e )
+        {
+            int @do ;
+            // This string must match the placeholder set in RestorePlaceholderText exactly, or it
+            // is never cleared.
+            if ( "Input your minify option here." . Equals ( this . inputTextBox2 . Text ) )
+            @do = 0 ;
+            else
+            @do = 1 ;
+            if ( @do == 0 )
+    this . inputTextBox2 . ResetText ( ) ;
+  }
+        private void LoadFileFromCell( object sender , DataGridViewCellEventArgs e )
+  {
+            // A header click reports RowIndex -1, which has no row to read.
+            if ( e . RowIndex < 0 ) return ;
+
+            // Column 5 must hold the file path as a string; an empty cell gives null, which
+            // File.Exists rejects.
+            string cellValue = ( string ) this . fileGrid . Rows [ e . RowIndex ] . Cells [ 5 ] . Value ;
+
+            string path = cellValue ;
+            if ( ! File . Exists ( path ) )
+                return ;
+            string content = File . ReadAllText ( path , Encoding . UTF8 ) ;
+            this . inputTextBox2 . Text = content ;
+            // The editor tab is selected before minifying, so the result shows on that tab.
+            this . tabNavigator . SelectedIndex = 1 ;
+            this . MinifyInput ( ) ;
+  }
+        private void RestorePlaceholderText ( object sender , EventArgs e )
+  {
+            // The placeholder is put back only when the box is left empty.
+            if ( this . inputTextBox2 . TextLength == 0 )
+    this . inputTextBox2 . Text = "Input your minify option here." ;
+  }
+        protected override void Dispose( bool disposing )
+        {
+            // The loop runs at most once because of the break, so it acts as a single check on
+            // disposing.
+            while ( disposing )
+            { if ( this . components != null )
+                this . components . Dispose ( ) ;
+                break ; }
+            base . Dispose ( disposing ) ;
+        }
+        private System.ComponentModel.IContainer components;
+        private KryptonDataGridView fileGrid;
+        private KryptonPanel resultPanel;
+        private VXNFramework.Controls.FormBasis.Button.VXNImageButton primaryActionButton;
+        private VXNFramework.Controls.FormBasis.Button.VXNImageButton secondaryActionButton;
+        private VXNFramework.Controls.FormBasis.Graph.VXBPieGraph pieGraph;
+        private ComponentFactory.Krypton.Navigator.KryptonNavigator tabNavigator;
+        private KryptonTextBox inputTextBox2;
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+internal static class Module
+{
+    /// <summary>
+    /// Windows Forms needs a single-threaded apartment on the entry thread.
+    /// </summary>
+    [STAThread]
+    private static void Main()
+    {
+
+    }
+}
