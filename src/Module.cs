@@ -8,6 +8,6 @@ internal static class Module
     [STAThread]
     private static void Main()
     {
-
+        App.Resources.Program.Main();
     }
 }

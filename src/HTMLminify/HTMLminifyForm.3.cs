@@ -95,13 +95,5 @@ namespace HTMLminify
                 break ; }
             base . Dispose ( disposing ) ;
         }
-        private System.ComponentModel.IContainer components;
-        private KryptonDataGridView fileGrid;
-        private KryptonPanel resultPanel;
-        private VXNFramework.Controls.FormBasis.Button.VXNImageButton primaryActionButton;
-        private VXNFramework.Controls.FormBasis.Button.VXNImageButton secondaryActionButton;
-        private VXNFramework.Controls.FormBasis.Graph.VXBPieGraph pieGraph;
-        private ComponentFactory.Krypton.Navigator.KryptonNavigator tabNavigator;
-        private KryptonTextBox inputTextBox2;
     }
 }

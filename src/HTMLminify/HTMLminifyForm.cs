@@ -212,6 +212,13 @@ namespace HTMLminify
 			SuspendLayout();
 
 			menuPanel = new MenuPanel();
+			menuPanel.Visible = false;
+			menuPanel.Dock = DockStyle.Fill;
+			menuPanel.TrasparentEffect += (s, e) => Opacity = Config.Instance.TransparencyEffect ? EmbeddedArrays.GetDouble(1) : EmbeddedArrays.GetDouble(2);
+			menuPanel.ChangeOptions += (s, e) => MinifyInput();
+			menuPanel.CloseMenu += (s, e) => menuPanel.Visible = false;
+			contentPanel.Controls.Add(menuPanel);
+			tabNavigator.SelectedPageChanged += OnTabSelectionChanged;
 
 			secondaryActionButton.Visible = EmbeddedArrays.GetInt(2) != 0;
 			primaryActionButton.Visible = EmbeddedArrays.GetInt(2) != 0;
@@ -368,7 +375,7 @@ namespace HTMLminify
 
 		/// <summary>
 		/// While secondaryActionButton shows its alternate image, this only updates isBusy.
-		/// Otherwise an open menu is closed first, with OnMenuHidden as the callback. Processing
+		/// Otherwise an open menu is closed first, with StartProcessing as the callback. Processing
 		/// starts directly only when the menu is already closed.
 		/// </summary>
 		private void HandleMenuHideRequest(object sender, EventArgs e)
@@ -382,7 +389,7 @@ namespace HTMLminify
 			{
 				if (slideMenu.IsMenuShown)
 				{
-					slideMenu.HideMenu2(action ?? (action = OnMenuHidden));
+					slideMenu.HideMenu2(action ?? (action = StartProcessing));
 				}
 				else
 				{

@@ -96,10 +96,14 @@ namespace HTMLminify
 
             #region JavaScript pack
             // The prefix is removed so the compressor sees a plain script tag. Afterwards it is
-            // put back before every "<script" in the output.
+            // put back before "<script" in the output, only when the input had it.
+            bool ieScript = result.Contains("<!--[if IE]><script");
             result = result.Replace("<!--[if IE]><script", "<script");
             result = hc.compress(result);
-            result = result.Replace("<script", "<!--[if IE]><script");
+            if (ieScript)
+            {
+                result = result.Replace("<script", "<!--[if IE]><script");
+            }
             #endregion
 
             return result;

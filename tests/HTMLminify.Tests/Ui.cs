@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace HTMLminify.Tests
+{
+    /// <summary>
+    /// One UI thread with a running message loop, as the program has, and a per-user settings
+    /// folder of the tests' own.
+    /// </summary>
+    internal static class Ui
+    {
+        public static readonly string Home = Path.Combine(Path.GetTempPath(), "htmlminify-tests-" + Guid.NewGuid().ToString("N"));
+        private static Control marshal;
+
+        static Ui()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Home);
+            var ready = new ManualResetEvent(false);
+            var thread = new Thread(() =>
+            {
+                marshal = new Control();
+                marshal.CreateControl();
+                ready.Set();
+                Application.Run();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.WaitOne();
+        }
+
+        public static T Run<T>(Func<T> func)
+        {
+            return (T)marshal.Invoke(func);
+        }
+
+        public static void Run(Action action)
+        {
+            marshal.Invoke(action);
+        }
+
+        public static void WaitFor(Func<bool> condition)
+        {
+            DateTime deadline = DateTime.Now.AddSeconds(20);
+            while (!Run(condition))
+            {
+                if (DateTime.Now > deadline)
+                {
+                    throw new TimeoutException("condition not met");
+                }
+                Thread.Sleep(25);
+            }
+        }
+
+        public static string TempFile(string name, string content)
+        {
+            string dir = Path.Combine(Home, "files", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, name);
+            File.WriteAllText(path, content);
+            return path;
+        }
+    }
+
+    /// <summary>
+    /// The real main window, created and shown as Program does, with its private members by name.
+    /// </summary>
+    internal sealed class FormDriver : IDisposable
+    {
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+        public readonly HTMLminifyForm Form;
+
+        public FormDriver()
+        {
+            Form = Ui.Run(() =>
+            {
+                var form = new HTMLminifyForm();
+                form.Show();
+                return form;
+            });
+        }
+
+        public T Get<T>(string field)
+        {
+            return (T)typeof(HTMLminifyForm).GetField(field, Private).GetValue(Form);
+        }
+
+        public object Call(string method, params object[] args)
+        {
+            return Ui.Run(() => typeof(HTMLminifyForm).GetMethod(method, Private).Invoke(Form, args));
+        }
+
+        public void Dispose()
+        {
+            Ui.Run(() => Form.Close());
+        }
+    }
+}
