@@ -95,15 +95,11 @@ namespace HTMLminify
             hc.setCompressCss(cssOptimization);
 
             #region JavaScript pack
-            // The prefix is removed so the compressor sees a plain script tag. Afterwards it is
-            // put back before "<script" in the output, only when the input had it.
-            bool ieScript = result.Contains("<!--[if IE]><script");
-            result = result.Replace("<!--[if IE]><script", "<script");
+            // The prefix is swapped for a marker attribute so the compressor sees a plain script
+            // tag. Afterwards the marker is turned back into the prefix.
+            result = result.Replace("<!--[if IE]><script", "<script data-iepack");
             result = hc.compress(result);
-            if (ieScript)
-            {
-                result = result.Replace("<script", "<!--[if IE]><script");
-            }
+            result = result.Replace("<script data-iepack", "<!--[if IE]><script");
             #endregion
 
             return result;

@@ -55,6 +55,7 @@ namespace RomeolihgtHtmlCompressor.Internal
             settings.CollapseWhitespaces = removeIntertagSpaces;
             settings.KeepOneSpaceWhenCollapsing = !removeIntertagSpaces;
             settings.OutputTextNodesOnNewLine = preserveLineBreaks;
+            settings.IsFragmentOnly = true;
             settings.RemoveOptionalTags = false;
             settings.RemoveAttributeQuotes = false;
             settings.MinifyJs = compressJavaScript;

@@ -20,11 +20,13 @@ namespace HTMLminify.Tests
         static Ui()
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Home);
+            // The UI thread must not touch this class's statics while this constructor runs.
             var ready = new ManualResetEvent(false);
+            Control control = null;
             var thread = new Thread(() =>
             {
-                marshal = new Control();
-                marshal.CreateControl();
+                control = new Control();
+                control.CreateControl();
                 ready.Set();
                 Application.Run();
             });
@@ -32,6 +34,7 @@ namespace HTMLminify.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             ready.WaitOne();
+            marshal = control;
         }
 
         public static T Run<T>(Func<T> func)

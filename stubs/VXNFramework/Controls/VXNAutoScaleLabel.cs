@@ -28,10 +28,11 @@ namespace VXNFramework.Controls.FormBasis.TextBox
         private void Fit()
         {
             // With AutoSize the label grows with its text, so there is no width to fit into.
-            if (fitting || AutoSize || givenFont == null)
+            if (fitting || AutoSize)
             {
                 return;
             }
+            givenFont = givenFont ?? Font; // a label that only inherits its parent's font starts from that one
             int room = ClientSize.Width - Padding.Horizontal;
             Font target = givenFont;
             float size = givenFont.Size;
