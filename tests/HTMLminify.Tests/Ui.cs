@@ -86,6 +86,41 @@ namespace HTMLminify.Tests
                 form.Show();
                 return form;
             });
+            // the intro ends with the footer, and the start-up work with the menu's items
+            Ui.WaitFor(() => Get<Control>("footerLabel").Visible && MenuRows().Count >= 2);
+        }
+
+        public System.Collections.IList MenuRows()
+        {
+            object menu = Get<object>("slideMenu");
+            return (System.Collections.IList)menu.GetType().GetField("rows", Private).GetValue(menu);
+        }
+
+        public static void Click(Control control)
+        {
+            Ui.Run(() => typeof(Control).GetMethod("OnClick", Private).Invoke(control, new object[] { EventArgs.Empty }));
+        }
+
+        /// <summary>Lists a file as ProcessPath and FileListContext do once a path passes the file-type pattern.</summary>
+        public void ListFile(string path)
+        {
+            object holder = New("FileInfoHolder", "Form", Form, "SourceName", path);
+            object category = New("CategoryHolder", "Category", "HTML");
+            object item = New("FileItem", "Categories", category, "FileHolder", holder,
+                "FilePath", Path.GetFileName(path), "FileSize", new FileInfo(path).Length);
+            object list = New("FileListContext", "Owner", Form);
+            Ui.Run(() => item.GetType().GetMethod("AddRow").Invoke(item, null));
+            Ui.Run(() => list.GetType().GetMethod("FinishLoading", Private).Invoke(list, null));
+        }
+
+        public object New(string nestedClass, params object[] fieldsAndValues)
+        {
+            object instance = Activator.CreateInstance(typeof(HTMLminifyForm).GetNestedType(nestedClass, BindingFlags.NonPublic), true);
+            for (int i = 0; i < fieldsAndValues.Length; i += 2)
+            {
+                instance.GetType().GetField((string)fieldsAndValues[i]).SetValue(instance, fieldsAndValues[i + 1]);
+            }
+            return instance;
         }
 
         public T Get<T>(string field)
