@@ -87,7 +87,7 @@ namespace HTMLminify.Tests
             using (var d = new FormDriver())
             {
                 string last = null;
-                for (int i = 0; i < 5; i++)
+                for (int i = 0; i < 10; i++)
                 {
                     last = Ui.TempFile("page" + i + ".html", Page);
                     d.ListFile(last);
@@ -99,7 +99,7 @@ namespace HTMLminify.Tests
                 FormDriver.Click(run);
                 Ui.WaitFor(() => !run.ToggleSecondaryImage);
 
-                Assert.Equal(Message.Canceled, Cell(d, 4, 4));
+                Assert.Equal(Message.Canceled, Cell(d, 9, 4));
                 Assert.Equal(Page, File.ReadAllText(last));
             }
         }
@@ -164,8 +164,9 @@ namespace HTMLminify.Tests
                 FormDriver.Click(d.Get<KryptonButton>("startButton"));
                 Assert.Equal("before", Ui.Run(() => Clipboard.GetText()));
 
+                // the editor tab minifies what was typed when it is selected
                 Ui.Run(() => input.Text = Page);
-                FormDriver.Click(d.Get<KryptonButton>("copyButton"));
+                Ui.Run(() => d.Get<KryptonNavigator>("tabNavigator").SelectedIndex = 1);
                 Ui.WaitFor(() => output.TextLength > 0);
                 FormDriver.Click(d.Get<KryptonButton>("startButton"));
                 Assert.Equal(Expected(Page), Ui.Run(() => Clipboard.GetText()));
@@ -174,6 +175,11 @@ namespace HTMLminify.Tests
                 Assert.Equal(ResourceStrings.LookupString(34237), Text(input));
                 Assert.Equal("", Text(output));
                 Assert.Equal(ResourceStrings.LookupString(34257), Text(d.Get<KryptonLabel>("inputLabel")));
+
+                // the placeholder is never minified
+                FormDriver.Click(d.Get<KryptonButton>("copyButton"));
+                System.Threading.Thread.Sleep(300);
+                Assert.Equal("", Text(output));
             }
         }
 
