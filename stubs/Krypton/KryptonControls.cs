@@ -91,10 +91,7 @@ namespace ComponentFactory.Krypton.Toolkit
 
 	public class KryptonDataGridViewTextBoxColumn : DataGridViewTextBoxColumn { }
 
-	public class KryptonContextMenuItem : Component
-	{
-		public string Text { get; set; } = "";
-	}
+	public class KryptonContextMenuItem : Component { }
 
 	public class KryptonContextMenuItems : Component { }
 }

@@ -76,25 +76,6 @@ namespace ComponentFactory.Krypton.Navigator
 			base.InsertItem(index, item);
 			owner.InsertTab(index, item);
 		}
-
-		protected override void RemoveItem(int index)
-		{
-			base.RemoveItem(index);
-			owner.RemoveTab(index);
-		}
-
-		protected override void SetItem(int index, KryptonPage item)
-		{
-			base.SetItem(index, item);
-			owner.RemoveTab(index);
-			owner.InsertTab(index, item);
-		}
-
-		protected override void ClearItems()
-		{
-			base.ClearItems();
-			owner.ClearTabs();
-		}
 	}
 
 	public class KryptonNavigator : VisualControlBase, ISupportInitialize
@@ -154,21 +135,6 @@ namespace ComponentFactory.Krypton.Navigator
 			tab.Controls.Add(page);
 			tabs.TabPages.Insert(index, tab);
 			CheckSelection();
-		}
-
-		internal void RemoveTab(int index)
-		{
-			TabPage tab = tabs.TabPages[index];
-			tab.Controls.Clear();
-			tabs.TabPages.RemoveAt(index);
-			tab.Dispose();
-			CheckSelection();
-		}
-
-		internal void ClearTabs()
-		{
-			while (tabs.TabPages.Count > 0)
-				RemoveTab(tabs.TabPages.Count - 1);
 		}
 	}
 }

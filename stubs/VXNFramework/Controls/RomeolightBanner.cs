@@ -10,43 +10,30 @@ namespace VXNFramework.Controls.FormBasis.Panel
 {
     public class RomeolightBanner : System.Windows.Forms.Panel
     {
-        private string facebook = "", googlePlus = "", twitter = "", fileBug = "", voralent = "";
-        private Color highlightColor = Color.Empty;
-        private bool shown;
-
-        public string FacebookUri { get { return facebook; } set { facebook = value ?? ""; Relink(); } }
-        public string GooglePlusUri { get { return googlePlus; } set { googlePlus = value ?? ""; Relink(); } }
-        public string TwitterUri { get { return twitter; } set { twitter = value ?? ""; Relink(); } }
-        public string FileBugUri { get { return fileBug; } set { fileBug = value ?? ""; Relink(); } }
-        public string VoralentUri { get { return voralent; } set { voralent = value ?? ""; Relink(); } }
+        public string FacebookUri { get; set; }
+        public string GooglePlusUri { get; set; }
+        public string TwitterUri { get; set; }
+        public string FileBugUri { get; set; }
+        public string VoralentUri { get; set; }
 
         /// <summary>Background of a link while the mouse is over it.</summary>
-        public Color HighlightColor { get { return highlightColor; } set { highlightColor = value; } }
+        public Color HighlightColor { get; set; }
 
         /// <summary>Shows a link for each address that is not empty.</summary>
         public void ShowIcons()
         {
-            shown = true;
             SuspendLayout();
             while (Controls.Count > 0)
             {
                 Controls[0].Dispose(); // disposing removes it from Controls
             }
             int x = 8;
-            AddLink("Facebook", facebook, ref x);
-            AddLink("Google+", googlePlus, ref x);
-            AddLink("Twitter", twitter, ref x);
-            AddLink("Report a bug", fileBug, ref x);
-            AddLink("Voralent", voralent, ref x);
+            AddLink("Facebook", FacebookUri, ref x);
+            AddLink("Google+", GooglePlusUri, ref x);
+            AddLink("Twitter", TwitterUri, ref x);
+            AddLink("Report a bug", FileBugUri, ref x);
+            AddLink("Voralent", VoralentUri, ref x);
             ResumeLayout();
-        }
-
-        private void Relink()
-        {
-            if (shown)
-            {
-                ShowIcons(); // an address changed after the links were shown
-            }
         }
 
         private void AddLink(string text, string address, ref int x)
@@ -65,7 +52,7 @@ namespace VXNFramework.Controls.FormBasis.Panel
             link.LinkBehavior = LinkBehavior.HoverUnderline;
             link.Location = new Point(x, Math.Max(0, (ClientSize.Height - link.PreferredHeight) / 2));
             link.LinkClicked += OnLinkClicked;
-            link.MouseEnter += (s, e) => { if (!highlightColor.IsEmpty) link.BackColor = highlightColor; };
+            link.MouseEnter += (s, e) => { if (!HighlightColor.IsEmpty) link.BackColor = HighlightColor; };
             link.MouseLeave += (s, e) => link.BackColor = Color.Transparent;
             Controls.Add(link);
             x += link.PreferredWidth + 12;
