@@ -34,8 +34,8 @@ namespace HTMLminify.Tests
         {
             var run = d.Get<VXNFramework.Controls.FormBasis.Button.VXNImageButton>("secondaryActionButton");
             FormDriver.Click(run);
-            Ui.WaitFor(() => run.ToggleSecondaryImage);
-            Ui.WaitFor(() => !run.ToggleSecondaryImage);
+            // the click disables the clear button, and only the end of the batch enables it again
+            Ui.WaitFor(() => d.Get<Control>("primaryActionButton").Enabled);
         }
 
         [Fact]
@@ -95,9 +95,17 @@ namespace HTMLminify.Tests
                 var run = d.Get<VXNFramework.Controls.FormBasis.Button.VXNImageButton>("secondaryActionButton");
 
                 FormDriver.Click(run);
-                Ui.WaitFor(() => run.ToggleSecondaryImage);
-                FormDriver.Click(run);
-                Ui.WaitFor(() => !run.ToggleSecondaryImage);
+                // the second press, on the UI thread, as soon as the run shows it is going
+                Ui.WaitFor(() =>
+                {
+                    if (!run.ToggleSecondaryImage)
+                    {
+                        return false;
+                    }
+                    FormDriver.Click(run);
+                    return true;
+                });
+                Ui.WaitFor(() => d.Get<Control>("primaryActionButton").Enabled);
 
                 Assert.Equal(Message.Canceled, Cell(d, 9, 4));
                 Assert.Equal(Page, File.ReadAllText(last));

@@ -23,17 +23,33 @@ namespace HTMLminify.Tests
             // The UI thread must not touch this class's statics while this constructor runs.
             var ready = new ManualResetEvent(false);
             Control control = null;
+            Exception failure = null;
             var thread = new Thread(() =>
             {
-                control = new Control();
-                control.CreateControl();
-                ready.Set();
+                try
+                {
+                    control = new Control();
+                    control.CreateControl();
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                    return;
+                }
+                finally
+                {
+                    ready.Set();
+                }
                 Application.Run();
             });
             thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             ready.WaitOne();
+            if (failure != null)
+            {
+                throw failure;
+            }
             marshal = control;
         }
 
