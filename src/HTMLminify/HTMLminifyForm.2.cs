@@ -270,7 +270,11 @@ namespace HTMLminify {
 				VXNAsync.Invoker(this, new Action(request.ApplyTitle));
 
 				RefreshOutput();
-			} catch(Exception) { }
+			} catch(Exception e) {
+				var handler = new DropRequest.ErrorHandler();
+				handler.Error = e;
+				VXNAsync.Invoker(this, new Action(handler.ShowError));
+			}
 		}
 
 		private void RefreshOutput() {

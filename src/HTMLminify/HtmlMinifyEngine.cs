@@ -40,16 +40,15 @@ namespace HTMLminify
 
                 if (res.EndsWith("?>"))
                 {
-                    // Replace removes every copy of the matched span, not just the one starting at
-                    // pos.
-                    str = str.Replace(res, "");
-                    return str;
+                    // The comment is inside PHP: only it, up to its "*/", is removed; the code and
+                    // the closing tag after it stay.
+                    int end = str.IndexOf("*/", pos + 2);
+                    return end < 0 ? str : str.Remove(pos, end + 2 - pos);
                 }
 
                 if (res.EndsWith("<?"))
                 {
-                    str = res + Environment.NewLine + str;
-                    str = str.Replace(res, "");
+                    // An opening tag comes first, so the comment is not PHP and stays.
                     return str;
                 }
             }

@@ -27,8 +27,8 @@ namespace HTMLminify.Tests
             Assert.Contains("function add(first,second){return first+second}", plain);
             Assert.Contains("<?php echo \"hi\";   ?>", plain);
             Assert.Contains("<!--#include virtual=\"/footer.html\" -->", plain);
-            // the PHP comment pass drops the comment up to the closing tag
-            Assert.Contains("<?php $a = 1; </body>", plain);
+            // the PHP comment pass drops the comment alone and keeps the closing tag
+            Assert.Contains("<?php $a = 1;  ?></body>", plain);
 
             Assert.Contains("<!-- a comment -->", Minify(true, true, false, true, true));
             Assert.Contains("var total = first + second;", Minify(false, false, false, true, true));
@@ -52,12 +52,13 @@ namespace HTMLminify.Tests
         }
 
         [Fact]
-        public void PhpCommentPassNeedsAClosingTag()
+        public void PhpCommentPassRemovesOnlyACommentInsidePhp()
         {
             MethodInfo pass = typeof(HtmlMinifyEngine).GetMethod("RemovePhpComments", BindingFlags.NonPublic | BindingFlags.Static);
             Func<string, string> remove = s => (string)pass.Invoke(null, new object[] { s });
 
-            Assert.Equal("<?php $a = 1; <p>x</p>", remove("<?php $a = 1; /* note */ ?><p>x</p>"));
+            Assert.Equal("<?php  $a = 1; ?><p>x</p><?php /* note */ $a = 1; ?>", remove("<?php /* note */ $a = 1; ?><p>x</p><?php /* note */ $a = 1; ?>"));
+            Assert.Equal("<style>/* a */</style><?php /* b */ ?>", remove("<style>/* a */</style><?php /* b */ ?>"));
             Assert.Equal("<?php $a = 1; /* note", remove("<?php $a = 1; /* note"));
             Assert.Equal("<p>x</p>", remove("<p>x</p>"));
         }
