@@ -16,18 +16,18 @@ namespace HTMLminify
             if ( selectedTab == 0 )
             {
                 this . pieGraph . LoadingAnimationAbort ( ) ;
-                this . secondaryActionButton . VisibleButton = true ;
+                this . runButton . VisibleButton = true ;
                 rowCount = this . fileGrid . RowCount ;
                 // An empty grid returns before the buttons are enabled, leaving them as they were.
                 if ( rowCount <= 0 )
                 {
                     this . SetStatusText ( "No HTML files found." ) ;
                     this . ShowMessage ( "No HTML files found." ) ;
-                    this . resultPanel . Visible = true ;
+                    this . dropPanel . Visible = true ;
                     return ;
                 }
-                this . secondaryActionButton . Enabled = true ;
-                this . primaryActionButton . Enabled = true ;
+                this . runButton . Enabled = true ;
+                this . clearListButton . Enabled = true ;
                 // One row takes the singular wording, e.g. "1 file minified."
                 if ( rowCount == 1 )
                 {
@@ -43,9 +43,9 @@ namespace HTMLminify
             }
             this . pieGraph . PieForeColor = Color . FromArgb ( 102 , 102 , 102 ) ;
             this . pieGraph . LoadingAnimationStart ( ) ;
-            this . secondaryActionButton . VisibleButton = false ;
-            this . secondaryActionButton . Enabled = false ;
-            this . primaryActionButton . Enabled = false ;
+            this . runButton . VisibleButton = false ;
+            this . runButton . Enabled = false ;
+            this . clearListButton . Enabled = false ;
             this . ShowMessage ( "Minifying index file." ) ;
             this . SetStatusText ( "Minifying files.." ) ;
         }
@@ -54,12 +54,12 @@ namespace HTMLminify
             int @do ;
             // This string must match the placeholder set in RestorePlaceholderText exactly, or it
             // is never cleared.
-            if ( "Input your minify option here." . Equals ( this . inputTextBox2 . Text ) )
+            if ( "Input your minify option here." . Equals ( this . inputTextBox . Text ) )
             @do = 0 ;
             else
             @do = 1 ;
             if ( @do == 0 )
-    this . inputTextBox2 . ResetText ( ) ;
+    this . inputTextBox . ResetText ( ) ;
   }
         private void LoadFileFromCell( object sender , DataGridViewCellEventArgs e )
   {
@@ -74,7 +74,7 @@ namespace HTMLminify
             if ( ! File . Exists ( path ) )
                 return ;
             string content = File . ReadAllText ( path , Encoding . UTF8 ) ;
-            this . inputTextBox2 . Text = content ;
+            this . inputTextBox . Text = content ;
             // The editor tab is selected before minifying, so the result shows on that tab.
             this . tabNavigator . SelectedIndex = 1 ;
             this . MinifyInput ( ) ;
@@ -82,8 +82,8 @@ namespace HTMLminify
         private void RestorePlaceholderText ( object sender , EventArgs e )
   {
             // The placeholder is put back only when the box is left empty.
-            if ( this . inputTextBox2 . TextLength == 0 )
-    this . inputTextBox2 . Text = "Input your minify option here." ;
+            if ( this . inputTextBox . TextLength == 0 )
+    this . inputTextBox . Text = "Input your minify option here." ;
   }
         protected override void Dispose( bool disposing )
         {

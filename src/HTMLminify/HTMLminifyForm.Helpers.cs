@@ -64,7 +64,7 @@ namespace HTMLminify
             /// </summary>
             public void AddMenuItems()
             {
-                if (OwnerForm.isInitialized)
+                if (OwnerForm.isUpdateAvailable)
                 {
                     OwnerForm.slideMenu.AddItem(SecondMenuItem);
                 }
@@ -228,17 +228,17 @@ namespace HTMLminify
         private sealed class FileListContext
         {
             public HTMLminifyForm Owner;
-            public string[] Lines;
+            public string[] Paths;
 
             /// <summary>
             /// The loading animation starts before any path is processed and stops only after the
             /// last one. The paths are handled on the calling thread.
             /// </summary>
-            public void ProcessLines()
+            public void ProcessPaths()
             {
                 VXNAsync.Invoker(Owner, new Action(StartLoading));
 
-                foreach (string line in Lines)
+                foreach (string line in Paths)
                 {
                     Owner.ProcessPath(line);
                 }
@@ -262,8 +262,8 @@ namespace HTMLminify
                 // exactly one row and another for more.
                 if (Owner.fileGrid.Rows.Count > 0)
                 {
-                    Owner.secondaryActionButton.Enabled = true;
-                    Owner.primaryActionButton.Enabled = true;
+                    Owner.runButton.Enabled = true;
+                    Owner.clearListButton.Enabled = true;
 
                     if (Owner.fileGrid.Rows.Count == 1)
                     {
@@ -279,7 +279,7 @@ namespace HTMLminify
                 // buttons.
                 if (Owner.fileGrid.Rows.Count == 0)
                 {
-                    Owner.resultPanel.Visible = true;
+                    Owner.dropPanel.Visible = true;
                     Owner.ShowMessage(ResourceStrings.LookupString(36251));
                 }
             }
@@ -303,7 +303,7 @@ namespace HTMLminify
         {
             public CategoryHolder Categories;
             public FileInfoHolder FileHolder;
-            public string FilePath;
+            public string FileName;
             public long FileSize;
 
             public void AddRow()
@@ -312,7 +312,7 @@ namespace HTMLminify
                 // The array length and most column positions come from the embedded table, and
                 // only the first two positions are fixed.
                 object[] values = new object[EmbeddedArrays.GetInt(0)];
-                values[0] = FilePath;
+                values[0] = FileName;
                 values[1] = FileSize;
                 values[EmbeddedArrays.GetInt(4)] = "";
                 values[EmbeddedArrays.GetInt(8)] = FileHolder.SourceName;
@@ -322,12 +322,12 @@ namespace HTMLminify
             }
         }
 
-        private sealed class CountUpdater
+        private sealed class StatusTextUpdater
         {
             public HTMLminifyForm Owner;
             public string Text;
 
-            public void UpdateCountLabel()
+            public void UpdateStatusLabel()
             {
                 // The label keeps its previous text while the grid is empty.
                 if (Owner.fileGrid.Rows.Count > 0)
@@ -353,9 +353,9 @@ namespace HTMLminify
             public string Text;
             public HTMLminifyForm Owner;
 
-            public void ApplyTitle()
+            public void ShowOutput()
             {
-                Owner.inputTextBox.Text = Text;
+                Owner.outputTextBox.Text = Text;
             }
         }
 
@@ -399,7 +399,7 @@ namespace HTMLminify
 
                 public void ShowContent()
                 {
-                    Loader.Owner.inputTextBox2.Text = Content;
+                    Loader.Owner.inputTextBox.Text = Content;
                 }
             }
 
@@ -415,12 +415,12 @@ namespace HTMLminify
             }
         }
 
-        private sealed class LockedWriter
+        private sealed class LockedMinifier
         {
             public string Text;
             public HTMLminifyForm Owner;
 
-            public void WriteLocked()
+            public void MinifyLocked()
             {
                 // Calls that lock the same syncRoot cannot run MinifyInputText at the same time.
                 lock (Owner.syncRoot)

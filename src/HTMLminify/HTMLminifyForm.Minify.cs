@@ -31,8 +31,8 @@ namespace HTMLminify {
 
 				VXNAsync.Invoker(this, new Action(BeginProgress));
 
-				secondaryActionButton.Enabled = false;
-				primaryActionButton.Enabled = false;
+				runButton.Enabled = false;
+				clearListButton.Enabled = false;
 
 				// MinifyFileRow marks a row as canceled whenever this flag is true, so it has to
 				// be cleared before the background run starts or every row would be skipped.
@@ -108,12 +108,12 @@ namespace HTMLminify {
 		private void ProcessFiles(string[] files) {
 			var context = new FileListContext();
 
-			context.Lines = files;
+			context.Paths = files;
 			context.Owner = this;
 
-			resultPanel.Visible = false;
+			dropPanel.Visible = false;
 
-			VXNAsync.AsyncExecuter(new Action(context.ProcessLines));
+			VXNAsync.AsyncExecuter(new Action(context.ProcessPaths));
 		}
 
 		// continue
@@ -160,7 +160,7 @@ namespace HTMLminify {
 			var item = new FileItem();
 			item.Categories = extension;
 			item.FileHolder = source;
-			item.FilePath = Path.GetFileName(source.SourceName);
+			item.FileName = Path.GetFileName(source.SourceName);
 
 			// This runs after the extension check and changes the same object the item holds, so
 			// the item sees the upper-cased extension without its dot.
@@ -183,12 +183,12 @@ namespace HTMLminify {
 		}
 
 		private void SetStatusText(string text) {
-			var updater = new CountUpdater();
+			var updater = new StatusTextUpdater();
 			updater.Text = text;
 			updater.Owner = this;
 
 			if (IsHandleCreated) {
-				Invoke(new MethodInvoker(updater.UpdateCountLabel));
+				Invoke(new MethodInvoker(updater.UpdateStatusLabel));
 			}
 		}
 
@@ -237,12 +237,12 @@ namespace HTMLminify {
 			SaveSettings();
 		}
 
-		private void FocusPanelWhenMenuHidden(object sender, EventArgs e) {
+		private void FocusSidePanelWhenMenuShown(object sender, EventArgs e) {
 			bool menu = slideMenu.IsMenuShown;
 
 			if(menu) {
-				if(!gridPanel.Focused) {
-					gridPanel.Select();
+				if(!sidePanel.Focused) {
+					sidePanel.Select();
 				}
 			}
 		}
@@ -267,7 +267,7 @@ namespace HTMLminify {
 					Config.Instance.PreserveServersidescript
 				);
 
-				VXNAsync.Invoker(this, new Action(request.ApplyTitle));
+				VXNAsync.Invoker(this, new Action(request.ShowOutput));
 
 				RefreshOutput();
 			} catch(Exception e) {
@@ -278,7 +278,7 @@ namespace HTMLminify {
 		}
 
 		private void RefreshOutput() {
-			VXNAsync.Invoker(this, new Action(ShowConvertingState));
+			VXNAsync.Invoker(this, new Action(ShowEditorSizes));
 		}
 
 		private void OnFilesDropped(object sender, DragEventArgs e) {
@@ -312,7 +312,7 @@ namespace HTMLminify {
 
 		private void OnPasteClicked(object sender, EventArgs e) {
 			try {
-				inputTextBox2.Text = Clipboard.GetText();
+				inputTextBox.Text = Clipboard.GetText();
 				MinifyInput();
 			} catch {
 				// if paste error
@@ -320,26 +320,26 @@ namespace HTMLminify {
 		}
 
 		private void OnClearClicked(object sender, EventArgs e) {
-			inputTextBox2.ResetText();
+			inputTextBox.ResetText();
 
 			// This placeholder text is compared against in MinifyInput and OnMinifyClicked so that
 			// it is never minified.
-			inputTextBox2.Text = ResourceStrings.LookupString(34237);
+			inputTextBox.Text = ResourceStrings.LookupString(34237);
 			inputLabel.Text = ResourceStrings.LookupString(34257);
-			detailTitleLabel.Text = ResourceStrings.LookupString(34257);
+			outputLabel.Text = ResourceStrings.LookupString(34257);
 
-			inputTextBox.ResetText();
+			outputTextBox.ResetText();
 		}
 
 		private void OnCopyClicked(object sender, EventArgs e) {
 			// check text is null or empty
-			if (string.IsNullOrEmpty(inputTextBox.Text)) {
+			if (string.IsNullOrEmpty(outputTextBox.Text)) {
 				return;
 			}
 
 			// The clipboard can be held by another process, so a failure here is ignored.
 			try {
-				Clipboard.SetText(inputTextBox.Text);
+				Clipboard.SetText(outputTextBox.Text);
 			} catch {
 				// if copy error
 			}
@@ -347,29 +347,29 @@ namespace HTMLminify {
 
 		// Convert PasteClipBoard string
 		private void MinifyInput() {
-			var writer = new LockedWriter();
+			var writer = new LockedMinifier();
 			writer.Owner = this;
 
-			int rawStringLength = inputTextBox2.TextLength;
+			int rawStringLength = inputTextBox.TextLength;
 
 			if (rawStringLength == 0) {
 				return;
 			}
 
 			// text at null
-			if (ResourceStrings.LookupString(34237).Equals(inputTextBox2.Text)) {
+			if (ResourceStrings.LookupString(34237).Equals(inputTextBox.Text)) {
 				return;
 			}
 
-			writer.Text = inputTextBox2.Text;
+			writer.Text = inputTextBox.Text;
 
 			// Convert Action
-			VXNAsync.AsyncExecuter(new Action(writer.WriteLocked));
+			VXNAsync.AsyncExecuter(new Action(writer.MinifyLocked));
 		}
 
 		private void OnMinifyClicked(object sender, EventArgs e) {
 			// space convert
-			if (ResourceStrings.LookupString(34237).Equals(inputTextBox2.Text)) {
+			if (ResourceStrings.LookupString(34237).Equals(inputTextBox.Text)) {
 				return;
 			}
 
@@ -384,7 +384,7 @@ namespace HTMLminify {
 				string path = saveDialog.FileName;
 
 				// The output box is what gets saved, not the pasted input.
-				System.IO.File.WriteAllText(path, inputTextBox.Text, System.Text.Encoding.UTF8);
+				System.IO.File.WriteAllText(path, outputTextBox.Text, System.Text.Encoding.UTF8);
 			}
 		}
 	}

@@ -37,25 +37,25 @@ namespace HTMLminify
         // While a batch runs, the run button shows its second image and a press cancels the rest.
         private void BeginProgress()
         {
-            secondaryActionButton.ToggleSecondaryImage = true;
-            secondaryActionButton.Enabled = true;
+            runButton.ToggleSecondaryImage = true;
+            runButton.Enabled = true;
         }
 
         private void EndProgress()
         {
-            secondaryActionButton.ToggleSecondaryImage = false;
-            secondaryActionButton.Enabled = true;
-            primaryActionButton.Enabled = true;
+            runButton.ToggleSecondaryImage = false;
+            runButton.Enabled = true;
+            clearListButton.Enabled = true;
         }
 
         // editor sizes and ratio
-        private void ShowConvertingState()
+        private void ShowEditorSizes()
         {
-            int inputSize = Encoding.UTF8.GetByteCount(inputTextBox2.Text);
-            int outputSize = Encoding.UTF8.GetByteCount(inputTextBox.Text);
+            int inputSize = Encoding.UTF8.GetByteCount(inputTextBox.Text);
+            int outputSize = Encoding.UTF8.GetByteCount(outputTextBox.Text);
 
             inputLabel.Text = inputSize + " bytes";
-            detailTitleLabel.Text = outputSize + " bytes (" + (outputSize * 100.0 / inputSize).ToString("0.0") + "%)";
+            outputLabel.Text = outputSize + " bytes (" + (outputSize * 100.0 / inputSize).ToString("0.0") + "%)";
         }
 
         // startup
@@ -70,7 +70,7 @@ namespace HTMLminify
             var versions = new VersionHolder();
             versions.Response = VNVersionClient.GetLatestVersion();
             Version latest;
-            isInitialized = versions.Response != null && Version.TryParse(versions.Response.VERSION, out latest) && latest > Assembly.GetExecutingAssembly().GetName().Version;
+            isUpdateAvailable = versions.Response != null && Version.TryParse(versions.Response.VERSION, out latest) && latest > Assembly.GetExecutingAssembly().GetName().Version;
 
             // slide menu
             var builder = new MenuBuilder();
@@ -84,7 +84,7 @@ namespace HTMLminify
             builder.ThirdMenuItem.Text = "Exit";
             builder.ThirdMenuItem.Click += (s, e) => Close();
 
-            if (isInitialized)
+            if (isUpdateAvailable)
             {
                 VXNAsync.Invoker(this, new Action(builder.ConfigureSecondItem));
             }
@@ -117,11 +117,11 @@ namespace HTMLminify
             public HTMLminifyForm Form;
             public VXNStoryBoard StoryBoard;
 
-            public void Step1() { Form.pieGraph.InitialVisibled = true; }
-            public void Step2() { Form.secondaryActionButton.Visible = true; }
-            public void Step3() { Form.primaryActionButton.Visible = true; }
-            public void Step4() { Form.footerPanel.Visible = true; }
-            public void Step5() { Form.footerLabel.Visible = true; }
+            public void ShowPieGraph() { Form.pieGraph.InitialVisibled = true; }
+            public void ShowRunButton() { Form.runButton.Visible = true; }
+            public void ShowClearListButton() { Form.clearListButton.Visible = true; }
+            public void ShowFooterPanel() { Form.footerPanel.Visible = true; }
+            public void ShowFooterLabel() { Form.footerLabel.Visible = true; }
         }
 
         private sealed partial class AnimationStep

@@ -43,7 +43,7 @@ namespace HTMLminify
 
 		private List<string> droppedFiles = new List<string>();
 
-		private bool isInitialized;
+		private bool isUpdateAvailable;
 
 		private object syncRoot = new object();
 
@@ -97,11 +97,11 @@ namespace HTMLminify
 
 		private KryptonDataGridView fileGrid;
 
-		private KryptonPanel gridPanel;
+		private KryptonPanel sidePanel;
 
 		private KryptonLabel titleLabel;
 
-		private KryptonPanel resultPanel;
+		private KryptonPanel dropPanel;
 
 		private KryptonPanel mainPanel;
 
@@ -115,9 +115,9 @@ namespace HTMLminify
 
 		private KryptonLabel footerLabel;
 
-		private VXNImageButton primaryActionButton;
+		private VXNImageButton clearListButton;
 
-		private VXNImageButton secondaryActionButton;
+		private VXNImageButton runButton;
 
 		private VXBPieGraph pieGraph;
 
@@ -133,21 +133,21 @@ namespace HTMLminify
 
 		private Panel bottomPanel;
 
-		private KryptonTextBox inputTextBox;
+		private KryptonTextBox outputTextBox;
 
-		private KryptonTextBox inputTextBox2;
+		private KryptonTextBox inputTextBox;
 
 		private VXNAutoScaleLabel inputCaptionLabel;
 
 		private VXNAutoScaleLabel outputCaptionLabel;
 
-		private KryptonButton startButton;
+		private KryptonButton copyButton;
 
-		private KryptonButton browseButton;
-
-		private KryptonButton saveButton;
+		private KryptonButton pasteButton;
 
 		private KryptonButton clearButton;
+
+		private KryptonButton saveButton;
 
 		private SplitContainer splitContainer;
 
@@ -169,9 +169,9 @@ namespace HTMLminify
 
 		private VXNAutoScaleLabel detailValueLabel;
 
-		private KryptonLabel detailTitleLabel;
+		private KryptonLabel outputLabel;
 
-		private KryptonButton copyButton;
+		private KryptonButton minifyButton;
 
 		private SaveFileDialog saveDialog;
 
@@ -220,8 +220,8 @@ namespace HTMLminify
 			contentPanel.Controls.Add(menuPanel);
 			tabNavigator.SelectedPageChanged += OnTabSelectionChanged;
 
-			secondaryActionButton.Visible = EmbeddedArrays.GetInt(2) != 0;
-			primaryActionButton.Visible = EmbeddedArrays.GetInt(2) != 0;
+			runButton.Visible = EmbeddedArrays.GetInt(2) != 0;
+			clearListButton.Visible = EmbeddedArrays.GetInt(2) != 0;
 			footerPanel.Visible = EmbeddedArrays.GetInt(2) != 0;
 			footerLabel.Visible = EmbeddedArrays.GetInt(2) != 0;
 
@@ -252,19 +252,19 @@ namespace HTMLminify
 				Font powerFont = new Font(font.Name, (float)(font.Size * (EmbeddedArrays.GetDouble(2) / scale)));
 				statusLabelFirst.Font = powerFont;
 				font = inputLabel.Font;
-				// This one Font instance is shared by inputLabel and detailTitleLabel, so both
+				// This one Font instance is shared by inputLabel and outputLabel, so both
 				// follow inputLabel's starting size.
 				powerFont = new Font(font.Name, (float)(font.Size * (EmbeddedArrays.GetDouble(2) / scale)));
 				inputLabel.Font = powerFont;
-				detailTitleLabel.Font = powerFont;
-				font = browseButton.Font;
-				// All five buttons share a single Font built from browseButton's starting size.
+				outputLabel.Font = powerFont;
+				font = pasteButton.Font;
+				// All five buttons share a single Font built from pasteButton's starting size.
 				powerFont = new Font(font.Name, (float)(font.Size * (EmbeddedArrays.GetDouble(2) / scale)));
-				browseButton.Font = powerFont;
-				saveButton.Font = powerFont;
+				pasteButton.Font = powerFont;
 				clearButton.Font = powerFont;
+				saveButton.Font = powerFont;
+				minifyButton.Font = powerFont;
 				copyButton.Font = powerFont;
-				startButton.Font = powerFont;
 			}
 
 			SetStyle((ControlStyles)EmbeddedArrays.GetInt(19), EmbeddedArrays.GetInt(1) != 0);
@@ -326,8 +326,8 @@ namespace HTMLminify
 
 		private void ApplyInitialControlState(object sender, EventArgs e)
 		{
-			secondaryActionButton.Enabled = EmbeddedArrays.GetInt(2) != 0;
-			primaryActionButton.Enabled = EmbeddedArrays.GetInt(2) != 0;
+			runButton.Enabled = EmbeddedArrays.GetInt(2) != 0;
+			clearListButton.Enabled = EmbeddedArrays.GetInt(2) != 0;
 			RestoreWindowBounds(new Rectangle(Config.Instance.WindowsPositionX, Config.Instance.WindowsPositionY, Config.Instance.WindowsSizeWidth, Config.Instance.WindowsSizeHeight));
 		}
 
@@ -374,14 +374,14 @@ namespace HTMLminify
 		}
 
 		/// <summary>
-		/// While secondaryActionButton shows its alternate image, this only updates isBusy.
+		/// While runButton shows its alternate image, this only updates isBusy.
 		/// Otherwise an open menu is closed first, with StartProcessing as the callback. Processing
 		/// starts directly only when the menu is already closed.
 		/// </summary>
-		private void HandleMenuHideRequest(object sender, EventArgs e)
+		private void OnRunButtonClick(object sender, EventArgs e)
 		{
 			Action action = null;
-			if (secondaryActionButton.ToggleSecondaryImage)
+			if (runButton.ToggleSecondaryImage)
 			{
 				isBusy = EmbeddedArrays.GetInt(1) != 0;
 			}
@@ -423,15 +423,15 @@ namespace HTMLminify
 			resultTable.Rows.Clear();
 			droppedFiles.Clear();
 			isBusy = EmbeddedArrays.GetInt(1) != 0;
-			secondaryActionButton.Enabled = EmbeddedArrays.GetInt(2) != 0;
-			primaryActionButton.Enabled = EmbeddedArrays.GetInt(2) != 0;
+			runButton.Enabled = EmbeddedArrays.GetInt(2) != 0;
+			clearListButton.Enabled = EmbeddedArrays.GetInt(2) != 0;
 			pieGraph.Reset();
 			ShowMessage(ResourceStrings.LookupString(33870));
 			SetStatusText("");
-			resultPanel.Visible = EmbeddedArrays.GetInt(1) != 0;
+			dropPanel.Visible = EmbeddedArrays.GetInt(1) != 0;
 		}
 
-		private void MoveWindowOnMouseDown(object sender, MouseEventArgs e)
+		private void DragWindow(object sender, MouseEventArgs e)
 		{
 			var rw = e.Button;
 			if (rw == MouseButtons.Left)
@@ -445,7 +445,7 @@ namespace HTMLminify
 			}
 		}
 
-		private void OnFilesDroppedOnPanel(object sender, DragEventArgs e)
+		private void OnFilesDroppedOnTitle(object sender, DragEventArgs e)
 		{
 			if (e.Data.GetDataPresent(DataFormats.FileDrop))
 			{
@@ -453,7 +453,7 @@ namespace HTMLminify
 			}
 		}
 
-		private void OnPanelDragEnter(object sender, DragEventArgs e)
+		private void OnTitleDragEnter(object sender, DragEventArgs e)
 		{
 			e.Effect = DragDropEffects.Copy;
 		}
@@ -482,18 +482,18 @@ namespace HTMLminify
 			AnimationStep step = new AnimationStep();
 			step.State = context;
 			context.StoryBoard.AddInterval(EmbeddedArrays.GetInt(30));
-			context.StoryBoard.Add(context.Step1);
+			context.StoryBoard.Add(context.ShowPieGraph);
 			step.Value = EmbeddedArrays.GetInt(31);
 			context.StoryBoard.AddInterval(EmbeddedArrays.GetInt(32));
 			context.StoryBoard.Add(step.Run);
 			context.StoryBoard.AddInterval(EmbeddedArrays.GetInt(11));
-			context.StoryBoard.Add(context.Step2);
+			context.StoryBoard.Add(context.ShowRunButton);
 			context.StoryBoard.AddInterval(EmbeddedArrays.GetInt(32));
-			context.StoryBoard.Add(context.Step3);
+			context.StoryBoard.Add(context.ShowClearListButton);
 			context.StoryBoard.AddInterval(EmbeddedArrays.GetInt(32));
-			context.StoryBoard.Add(context.Step4);
+			context.StoryBoard.Add(context.ShowFooterPanel);
 			context.StoryBoard.AddInterval(EmbeddedArrays.GetInt(32));
-			context.StoryBoard.Add(context.Step5);
+			context.StoryBoard.Add(context.ShowFooterLabel);
 			context.StoryBoard.PlayWithDispose();
 			// Background startup work is handed off right after the storyboard is started.
 			VXNAsync.AsyncExecuter(RunBackgroundStartup);
@@ -519,7 +519,7 @@ namespace HTMLminify
 			}
 		}
 
-		private void OnFilesDroppedOnForm(object sender, DragEventArgs e)
+		private void OnFilesDroppedOnDropPanel(object sender, DragEventArgs e)
 		{
 			if (e.Data.GetDataPresent(DataFormats.FileDrop))
 			{
@@ -527,7 +527,7 @@ namespace HTMLminify
 			}
 		}
 
-		private void OnDragEnterForm(object sender, DragEventArgs e)
+		private void OnDropPanelDragEnter(object sender, DragEventArgs e)
 		{
 			e.Effect = DragDropEffects.Copy;
 		}

@@ -32,10 +32,10 @@ namespace HTMLminify.Tests
 
         private static void RunBatch(FormDriver d)
         {
-            var run = d.Get<VXNFramework.Controls.FormBasis.Button.VXNImageButton>("secondaryActionButton");
+            var run = d.Get<VXNFramework.Controls.FormBasis.Button.VXNImageButton>("runButton");
             FormDriver.Click(run);
             // the click disables the clear button, and only the end of the batch enables it again
-            Ui.WaitFor(() => d.Get<Control>("primaryActionButton").Enabled);
+            Ui.WaitFor(() => d.Get<Control>("clearListButton").Enabled);
         }
 
         [Fact]
@@ -43,14 +43,14 @@ namespace HTMLminify.Tests
         {
             using (var d = new FormDriver())
             {
-                var output = d.Get<KryptonTextBox>("inputTextBox");
+                var output = d.Get<KryptonTextBox>("outputTextBox");
                 Ui.Run(() => Clipboard.SetText(Page));
 
-                FormDriver.Click(d.Get<KryptonButton>("browseButton"));
+                FormDriver.Click(d.Get<KryptonButton>("pasteButton"));
 
                 Ui.WaitFor(() => output.TextLength > 0);
                 Assert.Equal(Expected(Page), Text(output));
-                Ui.WaitFor(() => Text(d.Get<KryptonLabel>("detailTitleLabel")).EndsWith("%)"));
+                Ui.WaitFor(() => Text(d.Get<KryptonLabel>("outputLabel")).EndsWith("%)"));
                 Assert.Equal(Page.Length + " bytes", Text(d.Get<KryptonLabel>("inputLabel")));
             }
         }
@@ -92,7 +92,7 @@ namespace HTMLminify.Tests
                     last = Ui.TempFile("page" + i + ".html", Page);
                     d.ListFile(last);
                 }
-                var run = d.Get<VXNFramework.Controls.FormBasis.Button.VXNImageButton>("secondaryActionButton");
+                var run = d.Get<VXNFramework.Controls.FormBasis.Button.VXNImageButton>("runButton");
 
                 FormDriver.Click(run);
                 // the second press, on the UI thread, as soon as the run shows it is going
@@ -105,7 +105,7 @@ namespace HTMLminify.Tests
                     FormDriver.Click(run);
                     return true;
                 });
-                Ui.WaitFor(() => d.Get<Control>("primaryActionButton").Enabled);
+                Ui.WaitFor(() => d.Get<Control>("clearListButton").Enabled);
 
                 Assert.Equal(Message.Canceled, Cell(d, 9, 4));
                 Assert.Equal(Page, File.ReadAllText(last));
@@ -133,12 +133,12 @@ namespace HTMLminify.Tests
             using (var d = new FormDriver())
             {
                 d.ListFile(Ui.TempFile("page.html", Page));
-                Ui.Run(() => d.Get<Control>("resultPanel").Visible = false);
+                Ui.Run(() => d.Get<Control>("dropPanel").Visible = false);
 
-                FormDriver.Click(d.Get<Control>("primaryActionButton"));
+                FormDriver.Click(d.Get<Control>("clearListButton"));
 
                 Assert.Equal(0, Ui.Run(() => d.Get<DataTable>("resultTable").Rows.Count));
-                Assert.True(Ui.Run(() => d.Get<Control>("resultPanel").Visible));
+                Assert.True(Ui.Run(() => d.Get<Control>("dropPanel").Visible));
             }
         }
 
@@ -156,8 +156,8 @@ namespace HTMLminify.Tests
 
                 d.Call("LoadFileFromCell", null, new DataGridViewCellEventArgs(0, 0));
                 Assert.Equal(1, Ui.Run(() => tabs.SelectedIndex));
-                Assert.Equal(Page, Text(d.Get<KryptonTextBox>("inputTextBox2")));
-                Ui.WaitFor(() => Text(d.Get<KryptonTextBox>("inputTextBox")) == Expected(Page));
+                Assert.Equal(Page, Text(d.Get<KryptonTextBox>("inputTextBox")));
+                Ui.WaitFor(() => Text(d.Get<KryptonTextBox>("outputTextBox")) == Expected(Page));
             }
         }
 
@@ -166,26 +166,26 @@ namespace HTMLminify.Tests
         {
             using (var d = new FormDriver())
             {
-                var input = d.Get<KryptonTextBox>("inputTextBox2");
-                var output = d.Get<KryptonTextBox>("inputTextBox");
+                var input = d.Get<KryptonTextBox>("inputTextBox");
+                var output = d.Get<KryptonTextBox>("outputTextBox");
                 Ui.Run(() => Clipboard.SetText("before"));
-                FormDriver.Click(d.Get<KryptonButton>("startButton"));
+                FormDriver.Click(d.Get<KryptonButton>("copyButton"));
                 Assert.Equal("before", Ui.Run(() => Clipboard.GetText()));
 
                 // the editor tab minifies what was typed when it is selected
                 Ui.Run(() => input.Text = Page);
                 Ui.Run(() => d.Get<KryptonNavigator>("tabNavigator").SelectedIndex = 1);
                 Ui.WaitFor(() => output.TextLength > 0);
-                FormDriver.Click(d.Get<KryptonButton>("startButton"));
+                FormDriver.Click(d.Get<KryptonButton>("copyButton"));
                 Assert.Equal(Expected(Page), Ui.Run(() => Clipboard.GetText()));
 
-                FormDriver.Click(d.Get<KryptonButton>("saveButton"));
+                FormDriver.Click(d.Get<KryptonButton>("clearButton"));
                 Assert.Equal(ResourceStrings.LookupString(34237), Text(input));
                 Assert.Equal("", Text(output));
                 Assert.Equal(ResourceStrings.LookupString(34257), Text(d.Get<KryptonLabel>("inputLabel")));
 
                 // the placeholder is never minified
-                FormDriver.Click(d.Get<KryptonButton>("copyButton"));
+                FormDriver.Click(d.Get<KryptonButton>("minifyButton"));
                 System.Threading.Thread.Sleep(300);
                 Assert.Equal("", Text(output));
             }
@@ -196,7 +196,7 @@ namespace HTMLminify.Tests
         {
             using (var d = new FormDriver())
             {
-                Ui.Run(() => d.Get<KryptonTextBox>("inputTextBox2").Text = Page);
+                Ui.Run(() => d.Get<KryptonTextBox>("inputTextBox").Text = Page);
                 FormDriver.Click((Control)d.MenuRows()[0]);
                 var panel = d.Get<MenuPanel>("menuPanel");
                 Ui.WaitFor(() => panel.Visible);
@@ -227,7 +227,7 @@ namespace HTMLminify.Tests
                 Ui.Run(() => box("vxnCheckBox7").Checked = false);
                 Assert.False(Ui.Run(() => box("vxnCheckBox8").Enabled));
                 Ui.Run(() => box("vxnCheckBox1").Checked = true);
-                Ui.WaitFor(() => Text(d.Get<KryptonTextBox>("inputTextBox")).Contains("<!-- note -->"));
+                Ui.WaitFor(() => Text(d.Get<KryptonTextBox>("outputTextBox")).Contains("<!-- note -->"));
 
                 FormDriver.Click((Control)typeof(MenuPanel).GetField("vxnImageButton1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(panel));
                 Assert.False(Ui.Run(() => panel.Visible));

@@ -123,7 +123,7 @@ namespace HTMLminify.Tests
             object holder = New("FileInfoHolder", "Form", Form, "SourceName", path);
             object category = New("CategoryHolder", "Category", "HTML");
             object item = New("FileItem", "Categories", category, "FileHolder", holder,
-                "FilePath", Path.GetFileName(path), "FileSize", new FileInfo(path).Length);
+                "FileName", Path.GetFileName(path), "FileSize", new FileInfo(path).Length);
             object list = New("FileListContext", "Owner", Form);
             Ui.Run(() => item.GetType().GetMethod("AddRow").Invoke(item, null));
             Ui.Run(() => list.GetType().GetMethod("FinishLoading", Private).Invoke(list, null));
