@@ -51,14 +51,9 @@ namespace HTMLminify
         }
         private void ClearPlaceholderText( object sender , EventArgs e )
         {
-            int @do ;
             // This string must match the placeholder set in RestorePlaceholderText exactly, or it
             // is never cleared.
             if ( "Input your minify option here." . Equals ( this . inputTextBox . Text ) )
-            @do = 0 ;
-            else
-            @do = 1 ;
-            if ( @do == 0 )
     this . inputTextBox . ResetText ( ) ;
   }
         private void LoadFileFromCell( object sender , DataGridViewCellEventArgs e )
@@ -68,9 +63,7 @@ namespace HTMLminify
 
             // Column 5 must hold the file path as a string; an empty cell gives null, which
             // File.Exists rejects.
-            string cellValue = ( string ) this . fileGrid . Rows [ e . RowIndex ] . Cells [ 5 ] . Value ;
-
-            string path = cellValue ;
+            string path = ( string ) this . fileGrid . Rows [ e . RowIndex ] . Cells [ PathColumnIndex ] . Value ;
             if ( ! File . Exists ( path ) )
                 return ;
             string content = File . ReadAllText ( path , Encoding . UTF8 ) ;
@@ -87,12 +80,8 @@ namespace HTMLminify
   }
         protected override void Dispose( bool disposing )
         {
-            // The loop runs at most once because of the break, so it acts as a single check on
-            // disposing.
-            while ( disposing )
-            { if ( this . components != null )
+            if ( disposing && this . components != null )
                 this . components . Dispose ( ) ;
-                break ; }
             base . Dispose ( disposing ) ;
         }
     }

@@ -78,12 +78,10 @@ namespace HTMLminify {
 				}
 
 				// Save
-				string savePath = path;
-				File.WriteAllText(savePath, minifyHtml, System.Text.Encoding.UTF8);
+				File.WriteAllText(path, minifyHtml, System.Text.Encoding.UTF8);
 
 				// File size infomation
-				var info1 = new FileInfo(savePath);
-				long minifyFileSize = info1.Length;
+				long minifyFileSize = new FileInfo(path).Length;
 
 				// This is the size recorded when the row was added, not the size before this run.
 				// For example, 4000 bytes recorded and 3000 now gives 75. A recorded size of 0
@@ -129,16 +127,14 @@ namespace HTMLminify {
 				string[] dirs = Directory.GetDirectories(source.SourceName);
 
 				for (int i = 0; i < dirs.Length; i++) {
-					var d = dirs[i];
-					ProcessPath(d);
+					ProcessPath(dirs[i]);
 				}
 
 				// Convert process(File only)
 				string[] files = Directory.GetFiles(source.SourceName);
 
 				for (int j = 0; j < files.Length; j++) {
-					var f = files[j];
-					ProcessPath(f);
+					ProcessPath(files[j]);
 				}
 
 				return;
@@ -166,8 +162,7 @@ namespace HTMLminify {
 			// the item sees the upper-cased extension without its dot.
 			extension.Category = extension.Category.Substring(1).ToUpper();
 
-			FileInfo info0 = new FileInfo(source.SourceName);
-			item.FileSize = info0.Length;
+			item.FileSize = new FileInfo(source.SourceName).Length;
 
 			// ListView Regist info
 			if(droppedFiles.Contains(source.SourceName)) {
@@ -213,10 +208,8 @@ namespace HTMLminify {
 
 		// close app
 		private void OnFormClosed(object sender, FormClosedEventArgs e) {
-			var convertedList = Config.Instance.LatestPathList;
-
 			// Clear list
-			convertedList.Clear();
+			Config.Instance.LatestPathList.Clear();
 
 			// The list is always cleared first, so nothing is kept when this option is off.
 			if(Config.Instance.LatestPath) {
@@ -238,9 +231,7 @@ namespace HTMLminify {
 		}
 
 		private void FocusSidePanelWhenMenuShown(object sender, EventArgs e) {
-			bool menu = slideMenu.IsMenuShown;
-
-			if(menu) {
+			if(slideMenu.IsMenuShown) {
 				if(!sidePanel.Focused) {
 					sidePanel.Select();
 				}
@@ -350,9 +341,7 @@ namespace HTMLminify {
 			var writer = new LockedMinifier();
 			writer.Owner = this;
 
-			int rawStringLength = inputTextBox.TextLength;
-
-			if (rawStringLength == 0) {
+			if (inputTextBox.TextLength == 0) {
 				return;
 			}
 

@@ -280,9 +280,8 @@ namespace HTMLminify
 		/// </summary>
 		public void FrameColor(Color color)
 		{
-			bool isEmpty = color.IsEmpty;
 			// An empty colour leaves the current theme and the stored frameColor untouched.
-			if (isEmpty)
+			if (color.IsEmpty)
 			{
 				return;
 			}
@@ -380,7 +379,6 @@ namespace HTMLminify
 		/// </summary>
 		private void OnRunButtonClick(object sender, EventArgs e)
 		{
-			Action action = null;
 			if (runButton.ToggleSecondaryImage)
 			{
 				isBusy = EmbeddedArrays.GetInt(1) != 0;
@@ -389,7 +387,7 @@ namespace HTMLminify
 			{
 				if (slideMenu.IsMenuShown)
 				{
-					slideMenu.HideMenu2(action ?? (action = StartProcessing));
+					slideMenu.HideMenu2(StartProcessing);
 				}
 				else
 				{
@@ -433,8 +431,7 @@ namespace HTMLminify
 
 		private void DragWindow(object sender, MouseEventArgs e)
 		{
-			var rw = e.Button;
-			if (rw == MouseButtons.Left)
+			if (e.Button == MouseButtons.Left)
 			{
 				// The pressed control holds the mouse capture after MouseDown. It must be released
 				// first, or the move loop started by SendMessage never gets the mouse.

@@ -69,9 +69,9 @@ namespace HTMLminify
                 // conditional comment markers.
                 List<Regex> pps = new List<Regex>();
 
-                pps.Add(RomeolihgtHtmlCompressor.Internal.HtmlCompressor.PHP_TAG_PATTERN);
-                pps.Add(RomeolihgtHtmlCompressor.Internal.HtmlCompressor.SERVER_SCRIPT_TAG_PATTERN);
-                pps.Add(RomeolihgtHtmlCompressor.Internal.HtmlCompressor.SERVER_SIDE_INCLUDE_PATTERN);
+                pps.Add(HtmlCompressor.PHP_TAG_PATTERN);
+                pps.Add(HtmlCompressor.SERVER_SCRIPT_TAG_PATTERN);
+                pps.Add(HtmlCompressor.SERVER_SIDE_INCLUDE_PATTERN);
                 pps.Add(new Regex(@"<!--\s*?(/?/?\s*?\[if !IE\]>-->|<!-->|-->|<!--\[if !IE\]-->|<!--)", RegexOptions.None));
 
                 hc.setPreservePatterns(pps);
