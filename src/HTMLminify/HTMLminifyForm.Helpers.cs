@@ -59,7 +59,7 @@ namespace HTMLminify
             }
 
             /// <summary>
-            /// The second item is added only once the form is initialized, while the third is
+            /// The second item is added only when a newer version is reported, while the third is
             /// always added, so the menu order follows these calls.
             /// </summary>
             public void AddMenuItems()
@@ -275,7 +275,7 @@ namespace HTMLminify
                     }
                 }
 
-                // An empty list shows the result panel and a message instead of enabling the
+                // An empty list shows the drop panel and a message instead of enabling the
                 // buttons.
                 if (Owner.fileGrid.Rows.Count == 0)
                 {
